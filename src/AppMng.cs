@@ -70,7 +70,7 @@ public class AppMng : MonoBehaviour
 			// Text更新
 			gcGame.updateMoneytext( );
 		}
-		Application.OpenURL( AndroidLineUrl );			// Lineページに飛ぶ
+		Application.OpenURL( RuntimePlatform.IPhonePlayer == Application.platform ? iOSLineUrl : AndroidLineUrl );	// Lineページに飛ぶ
 	}
 	//----------------------------------------
 	// Twitter結果

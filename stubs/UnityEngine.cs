@@ -16,8 +16,11 @@ namespace UnityEngine
 		public WaitForSeconds( float fSecond ){ this.fSecond = fSecond; }
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public static class Application
 	{
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static void OpenURL( string url ){ Console.WriteLine( "OpenURL " + url ); }
 	}
 
@@ -36,7 +39,7 @@ namespace UnityEngine
 		static List<(float fTime, Action act)> listWait = new List<(float, Action)>( );
 		static float fNow;
 
-		public static void Reset( ){ listObj.Clear( ); listStart.Clear( ); listWait.Clear( ); fNow = 0; PlayerPrefs.DeleteAll( ); }
+		public static void Reset( ){ listObj.Clear( ); listStart.Clear( ); listWait.Clear( ); fNow = 0; PlayerPrefs.DeleteAll( ); Application.platform = RuntimePlatform.Android; }
 
 		// Start before the first frame, then what waits within fSecond, in time order
 		public static void Pass( float fSecond )

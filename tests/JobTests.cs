@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using static MyLibrary.MyDataType;
@@ -52,6 +53,11 @@ public class JobTests
 		gcPP.iNowlv = 2;
 		Tap( "callLineResult" );
 		Assert.Equal( 200, gcPP.getPPHaveMoney( ) );
+
+		typeof( AppMng ).GetField( "iOSLineUrl", BindingFlags.Instance | BindingFlags.NonPublic ).SetValue( gcGame.GetComponent<AppMng>( ), "https://line.example/ios" );
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Tap( "callLineResult" );
+		Assert.Equal( 1, Count( "OpenURL https://line.example/ios" ) );
 	}
 
 	[Fact]
