@@ -45,8 +45,8 @@ public class AppMng : MonoBehaviour
 
 		// Both managers must sit on this same GameObject; the handlers below use them without a
 		// null check.
-		gcPP = GetComponent<PPMng>( ) as PPMng;
-		gcGame = GetComponent<GameMng>( ) as GameMng;
+		gcPP = GetComponent<PPMng>( );
+		gcGame = GetComponent<GameMng>( );
 
 	}
 
