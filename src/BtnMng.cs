@@ -9,7 +9,7 @@ public class BtnMng : MonoBehaviour
 {
 	public bool bWait;									// タップ後反応までの時間
 	[SerializeField]
-	private float fWaitSecond = 0.5f;			// fOnTapWaitSecond秒待つ間にタップ無効
+	private float fWaitSecond = 0.5f;			// fWaitSecond秒待つ間にタップ無効
 
 	public MyDataType.EnumBtnTarget BtnTarget;	// ターゲットがある場合
 	public string strTOName;					// BtnTargetがOtherの場合のゲームオブジェクト名
